@@ -98,17 +98,15 @@ namespace PhoneApp1
                 case PageOrientation.Portrait:
                 case PageOrientation.PortraitUp:
                 case PageOrientation.PortraitDown:
-                    // The state names are written in directly, so the LandscapeLeftStateName,
-                    // LandscapeRightStateName and PortraitRightStateName properties have no effect
-                    // on which state is chosen; the page's visual states must carry exactly these
-                    // names.
-                    VisualStateManager.GoToState(page, "Portrait", true);
+                    // The state names come from the PortraitRightStateName,
+                    // LandscapeLeftStateName and LandscapeRightStateName properties.
+                    VisualStateManager.GoToState(page, PortraitRightStateName, true);
                     break;
                 case PageOrientation.LandscapeLeft:
-                    VisualStateManager.GoToState(page, "LandscapeLeft", true);
+                    VisualStateManager.GoToState(page, LandscapeLeftStateName, true);
                     break;
                 case PageOrientation.LandscapeRight:
-                    VisualStateManager.GoToState(page, "LandscapeRight", true);
+                    VisualStateManager.GoToState(page, LandscapeRightStateName, true);
                     break;
                 // The plain Landscape value changes no state, so the page keeps whatever state it
                 // was in before.

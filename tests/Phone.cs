@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using Microsoft.Phone;
+using Microsoft.Phone.Controls;
+using Xunit;
+
+// Application.Current and the shell's reader and writer are statics.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PhoneApp1.Tests
+{
+    /// <summary>
+    /// Drives the app through the shell, as a person at it would.
+    /// </summary>
+    static class Phone
+    {
+        public static string[] Run(params string[] lines)
+        {
+            StringWriter nOutput = new StringWriter();
+            PhoneShell.Run(new StringReader(string.Join("\n", lines)), nOutput);
+            return nOutput.ToString().Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0).ToArray();
+        }
+
+        public static PhoneApplicationFrame Frame
+        {
+            get { return ((App)Application.Current).RootFrame; }
+        }
+    }
+}
