@@ -23,6 +23,19 @@ namespace PhoneApp1.Tests
             return nOutput.ToString().Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0).ToArray();
         }
 
+        /// <summary>
+        /// Takes the way to a page, then the commands there; returns what they printed.
+        /// </summary>
+        public static string[] RunOn(string[] way, params string[] lines)
+        {
+            return Run(way.Concat(lines).ToArray()).Skip(way.Length + 1).ToArray();
+        }
+
+        public static T Find<T>(string name)
+        {
+            return (T)((FrameworkElement)Frame.Content).FindName(name);
+        }
+
         public static PhoneApplicationFrame Frame
         {
             get { return ((App)Application.Current).RootFrame; }
