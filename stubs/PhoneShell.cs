@@ -46,7 +46,7 @@ namespace Microsoft.Phone
                 {
                     if (ex is TargetInvocationException)
                         ex = ex.InnerException;
-                    if (Application.Current == null || !Application.Current.Handle(ex))
+                    if (!Application.Current.Handle(ex))
                     {
                         Out.WriteLine("app ended: " + ex.GetType().Name + ": " + ex.Message);
                         return 1;
