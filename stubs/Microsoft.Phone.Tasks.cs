@@ -61,10 +61,11 @@ namespace Microsoft.Phone.Tasks
         internal abstract void Answer(TTaskEventArgs result, string answer);
     }
 
-    public class SavePhoneNumberTask : ChooserBase<TaskEventArgs>
+    /// <summary>
+    /// A save task: only the answer y saves.
+    /// </summary>
+    public abstract class SaveTask : ChooserBase<TaskEventArgs>
     {
-        public string PhoneNumber { get; set; }
-
         internal override string Question => "save? (y)";
 
         internal override void Answer(TaskEventArgs result, string answer)
@@ -73,16 +74,14 @@ namespace Microsoft.Phone.Tasks
         }
     }
 
-    public class SaveEmailAddressTask : ChooserBase<TaskEventArgs>
+    public class SavePhoneNumberTask : SaveTask
+    {
+        public string PhoneNumber { get; set; }
+    }
+
+    public class SaveEmailAddressTask : SaveTask
     {
         public string Email { get; set; }
-
-        internal override string Question => "save? (y)";
-
-        internal override void Answer(TaskEventArgs result, string answer)
-        {
-            result.TaskResult = answer == "y" ? TaskResult.OK : TaskResult.Cancel;
-        }
     }
 
     public class PhoneNumberChooserTask : ChooserBase<PhoneNumberResult>
