@@ -40,12 +40,10 @@ namespace System.Windows.Media.Imaging
             ImageResult nImage = ImageResult.FromStream(streamSource, ColorComponents.RedGreenBlueAlpha);
             PixelWidth = nImage.Width;
             PixelHeight = nImage.Height;
+            byte[] d = nImage.Data;
             pixels = new int[PixelWidth * PixelHeight];
             for (int i = 0; i < pixels.Length; i++)
-            {
-                byte[] d = nImage.Data;
                 pixels[i] = d[4 * i + 3] << 24 | d[4 * i] << 16 | d[4 * i + 1] << 8 | d[4 * i + 2];
-            }
         }
     }
 
