@@ -46,14 +46,13 @@ namespace PhoneApp1
         // Call MediaPlayerLauncher
         private void Button_Click_2(object sender, RoutedEventArgs e)
         {
-            // This check only covers empty text; the Uri constructor below accepts absolute
-            // addresses only, so text that is not a full address throws before the player opens.
             if (!string.IsNullOrEmpty(MediaPlayer.Text))
             {
                 MediaPlayerLauncher nMediaLancher = new MediaPlayerLauncher();
                 // The flags are combined, so the player shows both pause and stop controls.
                 nMediaLancher.Controls = MediaPlaybackControls.Pause | MediaPlaybackControls.Stop;
-                nMediaLancher.Media = new Uri(MediaPlayer.Text);
+                // RelativeOrAbsolute lets text that is not a full address still build a Uri.
+                nMediaLancher.Media = new Uri(MediaPlayer.Text, UriKind.RelativeOrAbsolute);
                 nMediaLancher.Show();
             }
         }

@@ -78,16 +78,15 @@ namespace PhoneApp1 {
         {
             base.OnNavigatingFrom(e);
 
-            // Only a navigation started inside this app is replayed after the animation; an
-            // outside one keeps no target.
+            // Only a navigation started inside this app is held and replayed after the animation;
+            // an outside one, such as Back out of the app, goes at once.
             IsCurrentApp = e.IsNavigationInitiator;
             // A null target means this is the first attempt, so the request is held until HidePage
             // finishes.
-            if (UriToNacigateTo == null)
+            if (UriToNacigateTo == null && IsCurrentApp)
             {
                 e.Cancel = true;
-                if (IsCurrentApp)
-                    UriToNacigateTo = e.Uri;
+                UriToNacigateTo = e.Uri;
                 HidePage.Begin();
             }
             else

@@ -72,12 +72,15 @@ namespace PhoneApp1
                 if (e.ChosenPhoto != null)
                 {
                     BitmapImage image = new BitmapImage();
+                    e.ChosenPhoto.Position = 0;
                     image.SetSource(e.ChosenPhoto);
                     ImageSource.Source = image;
 
                     BitmapImage myBitmapImage = new BitmapImage();
-                    // The same stream feeds three bitmaps here; the mirrored copy is built from
-                    // its own BitmapImage so flipping its pixels leaves ImageSource unchanged.
+                    // The same stream feeds three bitmaps here, so it is rewound before each later
+                    // read; the mirrored copy is built from its own BitmapImage so flipping its
+                    // pixels leaves ImageSource unchanged.
+                    e.ChosenPhoto.Position = 0;
                     myBitmapImage.SetSource(e.ChosenPhoto);
 
                     WriteableBitmap nWriteableBitmap = new WriteableBitmap(myBitmapImage);
@@ -89,7 +92,6 @@ namespace PhoneApp1
         // Mirror image for similary mirror image you're seen in device
         private void GenerateMirrorImage(WriteableBitmap nWriteableBitmap)
         {
-            nWriteableBitmap.Invalidate();
             int nPixelWidth = 0;
             // Starts one past the last pixel; each row step below moves it back to the start of
             // the next row from the bottom.
@@ -112,8 +114,8 @@ namespace PhoneApp1
                 // it back to that row's start, and the next outer step moves it up one more row.
                 nPixelIndex -= nWriteableBitmap.PixelWidth;
             }
-            // Pixels were edited after the Invalidate call above, so whether the flipped pixels
-            // are redrawn depends on the image being assigned fresh here.
+            // Invalidate after the pixels are flipped, so the flipped image is redrawn.
+            nWriteableBitmap.Invalidate();
             ImageDes.Source = nWriteableBitmap;
         }
 

@@ -76,7 +76,7 @@ namespace Microsoft.Phone.Controls
                     throw nFailed.Exception;
                 return false;
             }
-            if (!Leave(source))
+            if (!Leave(source, true))
                 return false;
             Type nPage = typeof(PhoneApplicationFrame).Assembly.GetType((string)nView.Attribute(XamlLoader.X + "Class"));
             if (Content != null)
@@ -86,13 +86,14 @@ namespace Microsoft.Phone.Controls
         }
 
         /// <summary>
-        /// Returns to the page left last, the same object; false when there is none.
+        /// Returns to the page left last, the same object; from the first page it leaves the app
+        /// unless the page cancels. False when the app is left.
         /// </summary>
         internal bool GoBack()
         {
             if (backStack.Count == 0)
-                return false;
-            if (Leave(backStack.Peek().Key))
+                return !Leave(new Uri("app://external/"), false);
+            if (Leave(backStack.Peek().Key, true))
             {
                 KeyValuePair<Uri, PhoneApplicationPage> nBack = backStack.Pop();
                 Show(nBack.Key, nBack.Value);
@@ -100,12 +101,12 @@ namespace Microsoft.Phone.Controls
             return true;
         }
 
-        bool Leave(Uri target)
+        bool Leave(Uri target, bool initiator)
         {
             PhoneApplicationPage nPage = Content as PhoneApplicationPage;
             if (nPage == null)
                 return true;
-            NavigatingCancelEventArgs nArgs = new NavigatingCancelEventArgs { Uri = target, IsNavigationInitiator = true };
+            NavigatingCancelEventArgs nArgs = new NavigatingCancelEventArgs { Uri = target, IsNavigationInitiator = initiator };
             nPage.NavigatingFrom(nArgs);
             return !nArgs.Cancel;
         }

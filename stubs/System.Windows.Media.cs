@@ -32,12 +32,13 @@ namespace System.Windows.Media.Imaging
         public int PixelHeight { get; internal set; }
 
         /// <summary>
-        /// Decodes the stream from its start into ARGB pixels, row after row from the top.
+        /// Decodes the stream from where it stands into ARGB pixels, row after row from the top.
         /// </summary>
         public void SetSource(Stream streamSource)
         {
-            streamSource.Position = 0;
-            ImageResult nImage = ImageResult.FromStream(streamSource, ColorComponents.RedGreenBlueAlpha);
+            MemoryStream nData = new MemoryStream();
+            streamSource.CopyTo(nData);
+            ImageResult nImage = ImageResult.FromMemory(nData.ToArray(), ColorComponents.RedGreenBlueAlpha);
             PixelWidth = nImage.Width;
             PixelHeight = nImage.Height;
             byte[] d = nImage.Data;

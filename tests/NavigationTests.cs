@@ -6,11 +6,12 @@ namespace PhoneApp1.Tests
     public class NavigationTests
     {
         [Fact]
-        public void AppStartsOnMainPage()
+        public void AppStartsOnMainPageAndBackThereClosesIt()
         {
             Assert.Equal(new[] { "page /MainPage.xaml" }, Phone.Run());
             Assert.Same(Phone.Frame, Application.Current.RootVisual);
             Assert.IsType<MainPage>(Phone.Frame.Content);
+            Assert.Equal(new[] { "page /MainPage.xaml", "closed" }, Phone.Run("back"));
         }
 
         [Fact]

@@ -70,17 +70,10 @@ namespace PhoneApp1.Tests
         }
 
         [Fact]
-        public void PlayMediaWithPauseAndStop()
+        public void PlayMediaWithPauseAndStopAlsoFromAnAddressThatIsNotFull()
         {
-            Assert.Equal(new[] { "MediaPlayerLauncher Media=http://localhost/a.mp3 Controls=Pause, Stop" },
-                Phone.RunOn(Way, "type MediaPlayer http://localhost/a.mp3", "tap media player"));
-        }
-
-        [Fact]
-        public void MediaThatIsNoFullAddressEndsTheApp()
-        {
-            Assert.Equal(new[] { "app ended: UriFormatException: Invalid URI: The format of the URI could not be determined." },
-                Phone.RunOn(Way, "type MediaPlayer a.mp3", "tap media player", "tap search"));
+            Assert.Equal(new[] { "MediaPlayerLauncher Media=http://localhost/a.mp3 Controls=Pause, Stop", "MediaPlayerLauncher Media=a.mp3 Controls=Pause, Stop" },
+                Phone.RunOn(Way, "type MediaPlayer http://localhost/a.mp3", "tap media player", "type MediaPlayer a.mp3", "tap media player"));
         }
 
         [Fact]
