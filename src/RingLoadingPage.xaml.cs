@@ -92,27 +92,27 @@ namespace PhoneApp1
         // Mirror image for similary mirror image you're seen in device
         private void GenerateMirrorImage(WriteableBitmap nWriteableBitmap)
         {
-            int nPixelWidth = 0;
+            int nTopPixelIndex = 0;
             // Starts one past the last pixel; each row step below moves it back to the start of
             // the next row from the bottom.
-            int nPixelIndex = (nWriteableBitmap.PixelWidth * nWriteableBitmap.PixelHeight);
+            int nBottomPixelIndex = (nWriteableBitmap.PixelWidth * nWriteableBitmap.PixelHeight);
             int nTemp;
             // Swaps row r with row height-1-r, so only half the rows are visited. With an odd
-            // height, e.g. 5, rows 0-1 and 1-3 swap and the middle row 2 stays put.
-            for (int nPixelHeight = 0; nPixelHeight < (nWriteableBitmap.PixelHeight / 2); nPixelHeight++)
+            // height, e.g. 5, rows 0-4 and 1-3 swap and the middle row 2 stays put.
+            for (int nRow = 0; nRow < (nWriteableBitmap.PixelHeight / 2); nRow++)
             {
-                nPixelIndex -= nWriteableBitmap.PixelWidth;
+                nBottomPixelIndex -= nWriteableBitmap.PixelWidth;
                 for (int nCount = 0; nCount < nWriteableBitmap.PixelWidth; nCount++)
                 {
-                    nTemp = nWriteableBitmap.Pixels[nPixelIndex];
-                    nWriteableBitmap.Pixels[nPixelIndex] = nWriteableBitmap.Pixels[nPixelWidth];
-                    nWriteableBitmap.Pixels[nPixelWidth] = nTemp;
-                    nPixelWidth++;
-                    nPixelIndex++;
+                    nTemp = nWriteableBitmap.Pixels[nBottomPixelIndex];
+                    nWriteableBitmap.Pixels[nBottomPixelIndex] = nWriteableBitmap.Pixels[nTopPixelIndex];
+                    nWriteableBitmap.Pixels[nTopPixelIndex] = nTemp;
+                    nTopPixelIndex++;
+                    nBottomPixelIndex++;
                 }
-                // The inner loop left the index at the end of the row it just swapped; this moves
-                // it back to that row's start, and the next outer step moves it up one more row.
-                nPixelIndex -= nWriteableBitmap.PixelWidth;
+                // The inner loop left the bottom index at the end of the row it just swapped; this
+                // moves it back to that row's start, and the next outer step moves it up one more row.
+                nBottomPixelIndex -= nWriteableBitmap.PixelWidth;
             }
             // Invalidate after the pixels are flipped, so the flipped image is redrawn.
             nWriteableBitmap.Invalidate();
