@@ -79,7 +79,7 @@ namespace PhoneApp1
             if (!string.IsNullOrEmpty(this.PhoneNumChooser.Text))
             {
                 var nSmsComposeTask = new SmsComposeTask();
-                nSmsComposeTask.To = this.PhoneNumChooser.Text; ;
+                nSmsComposeTask.To = this.PhoneNumChooser.Text;
                 nSmsComposeTask.Body = "http://www.forum.example/thread-3624-1.html星河和云帆联合，重拳出击，夏日清凉来袭~ Lumia800带回家~";
                 nSmsComposeTask.Show();
             }
